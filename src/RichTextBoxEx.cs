@@ -26,20 +26,13 @@ namespace SKUTool
             if (m_StringFormat == null)
             {
                 // LineLimit leaves a line that would be cut at the bottom margin for the next page.
-                m_StringFormat = new StringFormat(StringFormatFlags.LineLimit);
+                // NoClip, because on a printer under Mono the clip does not follow the scale that
+                // Common sets for text; the text still keeps within the margins by LineLimit and
+                // the width it is laid out in.
+                m_StringFormat = new StringFormat(StringFormatFlags.LineLimit | StringFormatFlags.NoClip);
             }
             String String = this.Text.Substring(charFrom, charTo - charFrom);
             RectangleF RectangleF = e.MarginBounds;
-            if (!Common.g_PrintDocument.PrintController.IsPreview)
-            {
-                // A printer's Graphics under Mono places text in points whatever its PageUnit, but
-                // the rest, the clip included, in MarginBounds' hundredths of an inch, so text would
-                // be drawn a third larger than laid out and cut off at the right margin. In points
-                // both agree. A preview draws on a bitmap that has no such fault.
-                e.Graphics.PageUnit = GraphicsUnit.Point;
-                RectangleF = new RectangleF(RectangleF.X * 0.72f, RectangleF.Y * 0.72f,
-                                            RectangleF.Width * 0.72f, RectangleF.Height * 0.72f);
-            }
             Int32 CharsFitted;
             Int32 LinesFilled;
             e.Graphics.MeasureString(String, this.Font, RectangleF.Size, m_StringFormat,
