@@ -706,8 +706,8 @@ namespace SKUTool
         }
 
         /// <summary>
-        /// The file is opened before anything is written. On an access error a message box is
-        /// shown; on any other open error the method returns silently and no report is produced.
+        /// The file is opened before anything is written. If it cannot be opened, a message box
+        /// tells why and no report is produced.
         /// </summary>
         public void WriteResults(String ResultFilePath)
         {
@@ -722,20 +722,27 @@ namespace SKUTool
                 MessageBox.Show(UnauthorizedAccessException.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            catch
+            catch (Exception Exception)
             {
+                string Caption = StringConstants_t.AccessErrorCaption;
+                MessageBox.Show(Exception.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             // The section order here matches the order used in OnPrintPage: heading, platform
             // project, required license, long summary, then the per-feature details.
-            WriteHeading(StreamWriter);
-            WritePlatformProject(StreamWriter);
-            WriteRequiredLicense(StreamWriter);
-            WriteLongSummary(StreamWriter);
-            WriteDetails(StreamWriter);
-            // Close flushes the buffered text. If one of the writes above throws, the writer is
-            // not closed.
-            StreamWriter.Close();
+            try
+            {
+                WriteHeading(StreamWriter);
+                WritePlatformProject(StreamWriter);
+                WriteRequiredLicense(StreamWriter);
+                WriteLongSummary(StreamWriter);
+                WriteDetails(StreamWriter);
+            }
+            finally
+            {
+                // Close flushes the buffered text, and releases the file even when a write throws.
+                StreamWriter.Close();
+            }
         }
 
         /// <summary>
@@ -805,9 +812,11 @@ namespace SKUTool
             catch (Win32Exception)
             {
             }
-
-            // Remove our event handler
-            Common.g_PrintDocument.PrintPage -= PrintPageEventHandler;
+            finally
+            {
+                // Remove our event handler
+                Common.g_PrintDocument.PrintPage -= PrintPageEventHandler;
+            }
         }
 
         /// <summary>
@@ -889,13 +898,16 @@ namespace SKUTool
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            catch
+            catch (Exception Exception)
             {
-                // Remove any messages
+                // Handle the exception
                 if (StatusBar != null)
                 {
-                    StatusBar.Text = "";
+                    StatusBar.Text = Exception.Message;
                 }
+                string Caption             = StringConstants_t.AccessErrorCaption;
+                MessageBox.Show(Exception.Message, Caption,
+                                MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
 

@@ -40,6 +40,8 @@ namespace SKUTool
             char[] rtfFile = new char[rtfStream.Length + 1];
 
             fStream.Read(rtfFile, 0, (int)(rtfStream.Length));
+            // Closing the reader closes the resource stream too.
+            fStream.Close();
             StringBuilder strFile = new StringBuilder();
             strFile.Append (rtfFile);
 
@@ -145,17 +147,22 @@ namespace SKUTool
         {
             PrintDocument printDoc = Common.g_PrintDocument;
             // The print document is shared, so these handlers are attached only for this job.
-            // Print is synchronous, so they can be removed as soon as it returns; left attached,
-            // they would also run for the next job printed with this document.
+            // Print is synchronous, so they can be removed as soon as it returns or throws; left
+            // attached, they would also run for the next job printed with this document.
             printDoc.BeginPrint += new PrintEventHandler(printDoc_BeginPrint);
             printDoc.PrintPage += new PrintPageEventHandler(printDoc_PrintPage);
             printDoc.EndPrint += new PrintEventHandler(printDoc_EndPrint);
 
-            printDoc.Print();
-
-            printDoc.BeginPrint -= new PrintEventHandler(printDoc_BeginPrint);
-            printDoc.PrintPage -= new PrintPageEventHandler(printDoc_PrintPage);
-            printDoc.EndPrint -= new PrintEventHandler(printDoc_EndPrint);
+            try
+            {
+                printDoc.Print();
+            }
+            finally
+            {
+                printDoc.BeginPrint -= new PrintEventHandler(printDoc_BeginPrint);
+                printDoc.PrintPage -= new PrintPageEventHandler(printDoc_PrintPage);
+                printDoc.EndPrint -= new PrintEventHandler(printDoc_EndPrint);
+            }
 
         }
         private void printDoc_BeginPrint(object sender, PrintEventArgs e)
