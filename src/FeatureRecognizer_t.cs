@@ -579,9 +579,9 @@ namespace SKUTool
             // Each line has the form "<sku> - <feature>", in the order the detectors added them.
             foreach (Feature_t Feature in m_FeatureList)
             {
-                String Target = Feature.Sku.String + " - ";
-                Target += Feature.String;
-                StreamWriter.WriteLine(Target);
+                String Line = Feature.Sku.String + " - ";
+                Line += Feature.String;
+                StreamWriter.WriteLine(Line);
             }
         }
 
@@ -680,10 +680,10 @@ namespace SKUTool
 
             // This counts every feature visited, including those already printed, so it matches
             // list positions against the cursor.
-            Int32 LastFeatureIndex = 0;
+            Int32 FeatureIndex = 0;
             foreach (Feature_t Feature in FeatureList)
             {
-                if (LastFeatureIndex >= m_NextFeatureToPrint)
+                if (FeatureIndex >= m_NextFeatureToPrint)
                 {
                     String PString = Feature.Sku.String + " - ";
                     PString += Feature.String;
@@ -701,7 +701,7 @@ namespace SKUTool
                         break;
                     }
                 }
-                LastFeatureIndex++;
+                FeatureIndex++;
             }
         }
 
@@ -750,7 +750,7 @@ namespace SKUTool
         /// starts with the heading block, apart from continuation pages, which contain only
         /// features.
         /// </summary>
-        private void OnPrintPage(Object obj, PrintPageEventArgs PrintPageEventArgs)
+        private void OnPrintPage(Object sender, PrintPageEventArgs PrintPageEventArgs)
         {
             Graphics Graphics = PrintPageEventArgs.Graphics;
             // Each page starts at the top margin; StartY is passed by ref so that each section
