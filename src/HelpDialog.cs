@@ -36,12 +36,12 @@ namespace SKUTool
             // The name must match the embedded resource's full name. If it doesn't,
             // GetManifestResourceStream returns null and the StreamReader constructor throws.
             Stream rtfStream = myAssembly.GetManifestResourceStream("SKUTool.SKU_Help.rtf");
-            StreamReader fStream = new StreamReader(rtfStream);
+            StreamReader rtfReader = new StreamReader(rtfStream);
             char[] rtfFile = new char[rtfStream.Length + 1];
 
-            fStream.Read(rtfFile, 0, (int)(rtfStream.Length));
+            rtfReader.Read(rtfFile, 0, (int)(rtfStream.Length));
             // Closing the reader closes the resource stream too.
-            fStream.Close();
+            rtfReader.Close();
             StringBuilder strFile = new StringBuilder();
             strFile.Append (rtfFile);
 
