@@ -716,12 +716,6 @@ namespace SKUTool
             {
                 StreamWriter = new StreamWriter(ResultFilePath);
             }
-            catch (UnauthorizedAccessException UnauthorizedAccessException)
-            {
-                string Caption = StringConstants_t.AccessErrorCaption;
-                MessageBox.Show(UnauthorizedAccessException.Message, Caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
-            }
             catch (Exception Exception)
             {
                 string Caption = StringConstants_t.AccessErrorCaption;
